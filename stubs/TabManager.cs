@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
@@ -184,18 +185,16 @@ namespace Infragistics.Win.UltraWinTabs
 			int listButton = this.provider.ShowTabListButtonResolved ? thick : 0;
 			int avail = length - before - after - listButton;
 
+			bool perRow = this.provider.TabLayoutStyle == TabLayoutStyle.SingleRowTabsPerRow;
 			int[] extents = new int[count];
 			int total = 0;
-			for (int i = 0; i < count; i++)
-			{
-				extents[i] = this.provider.TabLayoutStyle == TabLayoutStyle.SingleRowTabsPerRow
-					? Math.Max(1, avail / this.provider.TabsPerRow)
-					: this.Extent(this.sizes[i]);
-				total += extents[i];
-			}
+			for (int i = 0; i < count && !perRow; i++)
+				total += extents[i] = this.Extent(this.sizes[i]);
 
-			int scroll = total > avail ? 2 * thick : 0;
+			int scroll = (perRow ? count > this.provider.TabsPerRow : total > avail) ? 2 * thick : 0;
 			avail -= scroll;
+			for (int i = 0; i < count && perRow; i++)
+				extents[i] = Math.Max(1, avail / this.provider.TabsPerRow);
 			int end = scroll + before + avail;
 			this.firstTab = scroll == 0 ? 0 : Math.Max(0, Math.Min(this.firstTab, count - 1));
 
@@ -352,8 +351,10 @@ namespace Infragistics.Win.UltraWinTabs
 
 		private void DrawBackground(Graphics graphics, Rectangle r, AppearanceData appData, Color defaultColor)
 		{
-			using (Brush brush = new SolidBrush(appData.BackColor.IsEmpty ? defaultColor : appData.BackColor))
-				graphics.FillRectangle(brush, r);
+			Color color = appData.BackColor.IsEmpty ? defaultColor : appData.BackColor;
+			if (!color.IsEmpty)
+				using (Brush brush = new SolidBrush(color))
+					graphics.FillRectangle(brush, r);
 			Image image = appData.GetImage(this.provider.ImageList);
 			if (image != null)
 				graphics.DrawImage(image, r.X + 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
@@ -361,7 +362,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 		private void DrawTab(Graphics graphics, Rectangle r, string text, AppearanceData appData, bool selected)
 		{
-			this.DrawBackground(graphics, r, appData, selected ? SystemColors.ControlLightLight : SystemColors.Control);
+			this.DrawBackground(graphics, r, appData, selected ? SystemColors.ControlLightLight : Color.Empty);
 			switch (this.provider.TabButtonStyleResolved)
 			{
 				case UIElementButtonStyle.Default:
@@ -382,15 +383,49 @@ namespace Infragistics.Win.UltraWinTabs
 				int offset = image.Width + 2;
 				r = new Rectangle(r.X + offset, r.Y, r.Width - offset, r.Height);
 			}
+			int mnemonic = -1;
+			if (text != null && this.provider.UseMnemonics != DefaultableBoolean.False)
+				text = StripMnemonic(text, out mnemonic);
 			using (StringFormat format = new StringFormat())
 			using (Brush brush = new SolidBrush(appData.ForeColor.IsEmpty ? SystemColors.ControlText : appData.ForeColor))
+			using (Pen pen = new Pen(brush))
 			{
-				format.Alignment = format.LineAlignment = StringAlignment.Center;
-				format.HotkeyPrefix = this.provider.UseMnemonics != DefaultableBoolean.False ? HotkeyPrefix.Show : HotkeyPrefix.None;
+				Font font = this.GetFont(selected);
+				RectangleF layout = r;
+				GraphicsState state = graphics.Save();
 				if (this.provider.TextOrientation == TextOrientation.Vertical)
-					format.FormatFlags = StringFormatFlags.DirectionVertical;
-				graphics.DrawString(text, this.GetFont(selected), brush, r, format);
+				{
+					graphics.TranslateTransform(r.X + r.Width / 2f, r.Y + r.Height / 2f);
+					graphics.RotateTransform(90);
+					layout = new RectangleF(-r.Height / 2f, -r.Width / 2f, r.Height, r.Width);
+				}
+				format.Alignment = format.LineAlignment = StringAlignment.Center;
+				format.HotkeyPrefix = HotkeyPrefix.None;
+				graphics.DrawString(text, font, brush, layout, format);
+
+				// The mnemonic's underline is drawn here: not every GDI+ draws HotkeyPrefix.Show.
+				if (mnemonic >= 0)
+				{
+					format.SetMeasurableCharacterRanges(new CharacterRange[] { new CharacterRange(mnemonic, 1) });
+					RectangleF c = graphics.MeasureCharacterRanges(text, font, layout, format)[0].GetBounds(graphics);
+					graphics.DrawLine(pen, c.Left, c.Bottom - 1, c.Right, c.Bottom - 1);
+				}
+				graphics.Restore(state);
 			}
+		}
+
+		/// <summary>Removes the '&amp;' prefixes ("&amp;&amp;" stands for '&amp;'); index is where the mnemonic letter lands, or -1.</summary>
+		private static string StripMnemonic(string text, out int index)
+		{
+			index = -1;
+			System.Text.StringBuilder result = new System.Text.StringBuilder();
+			for (int i = 0; i < text.Length; i++)
+			{
+				if (text[i] == '&' && i + 1 < text.Length && text[++i] != '&' && index < 0)
+					index = result.Length;
+				result.Append(text[i]);
+			}
+			return result.ToString();
 		}
 
 		private void DrawScrollButton(Graphics graphics, Rectangle r, Image image, bool enabled)
