@@ -206,13 +206,19 @@ namespace Infragistics.Win.AppStyling
 			return this.BaseRole != null ? this.BaseRole.GetButtonStyle(componentRole) : componentRole != null ? componentRole.ButtonStyle : UIElementButtonStyle.Default;
 		}
 
+		/// <summary>The role's own appearance for a state bit, when that bit is Normal or in state.</summary>
+		private AppearanceBase GetAppearance(int bit, RoleState state)
+		{
+			return bit == (int)RoleState.Normal || ((int)state & bit) != 0 ? AppStyle.Get(this.Name + "/" + bit) as AppearanceBase : null;
+		}
+
 		/// <summary>Merges the role's appearances for each state in state, the most specific first, then Normal, then the base role's.</summary>
 		public void ResolveAppearance(ref AppearanceData appData, ref AppearancePropFlags flags, RoleState state)
 		{
 			for (int bit = (int)RoleState.Active; bit >= (int)RoleState.Normal; bit >>= 1)
 			{
-				AppearanceBase appearance = AppStyle.Get(this.Name + "/" + bit) as AppearanceBase;
-				if (appearance != null && (bit == (int)RoleState.Normal || ((int)state & bit) != 0))
+				AppearanceBase appearance = this.GetAppearance(bit, state);
+				if (appearance != null)
 					appearance.MergeData(ref appData, ref flags);
 			}
 			if (this.BaseRole != null)
@@ -222,7 +228,7 @@ namespace Infragistics.Win.AppStyling
 		public bool HasAppearance(RoleState state)
 		{
 			for (int bit = (int)RoleState.Active; bit >= (int)RoleState.Normal; bit >>= 1)
-				if ((bit == (int)RoleState.Normal || ((int)state & bit) != 0) && AppStyle.Get(this.Name + "/" + bit) != null)
+				if (this.GetAppearance(bit, state) != null)
 					return true;
 			return this.BaseRole != null && this.BaseRole.HasAppearance(state);
 		}

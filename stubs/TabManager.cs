@@ -338,9 +338,9 @@ namespace Infragistics.Win.UltraWinTabs
 			{
 				AppearanceData appData = new AppearanceData();
 				this.provider.ResolveTabListButtonAppearance(ref appData);
-				this.DrawBackground(graphics, this.listButtonRect, appData, SystemColors.Control);
+				Image image = this.DrawBackground(graphics, this.listButtonRect, appData, SystemColors.Control);
 				ControlPaint.DrawBorder3D(graphics, this.listButtonRect, Border3DStyle.RaisedInner);
-				if (appData.GetImage(this.provider.ImageList) == null)
+				if (image == null)
 				{
 					Point c = new Point(this.listButtonRect.X + this.listButtonRect.Width / 2, this.listButtonRect.Y + this.listButtonRect.Height / 2);
 					using (Brush brush = new SolidBrush(appData.ForeColor.IsEmpty ? SystemColors.ControlText : appData.ForeColor))
@@ -349,7 +349,8 @@ namespace Infragistics.Win.UltraWinTabs
 			}
 		}
 
-		private void DrawBackground(Graphics graphics, Rectangle r, AppearanceData appData, Color defaultColor)
+		/// <summary>Fills r with the appearance's back color (else defaultColor) and draws its image at the start; returns the image.</summary>
+		private Image DrawBackground(Graphics graphics, Rectangle r, AppearanceData appData, Color defaultColor)
 		{
 			Color color = appData.BackColor.IsEmpty ? defaultColor : appData.BackColor;
 			if (!color.IsEmpty)
@@ -358,11 +359,12 @@ namespace Infragistics.Win.UltraWinTabs
 			Image image = appData.GetImage(this.provider.ImageList);
 			if (image != null)
 				graphics.DrawImage(image, r.X + 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
+			return image;
 		}
 
 		private void DrawTab(Graphics graphics, Rectangle r, string text, AppearanceData appData, bool selected)
 		{
-			this.DrawBackground(graphics, r, appData, selected ? SystemColors.ControlLightLight : Color.Empty);
+			Image image = this.DrawBackground(graphics, r, appData, selected ? SystemColors.ControlLightLight : Color.Empty);
 			switch (this.provider.TabButtonStyleResolved)
 			{
 				case UIElementButtonStyle.Default:
@@ -377,7 +379,6 @@ namespace Infragistics.Win.UltraWinTabs
 					break;
 			}
 
-			Image image = appData.GetImage(this.provider.ImageList);
 			if (image != null)
 			{
 				int offset = image.Width + 2;
