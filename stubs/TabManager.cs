@@ -131,7 +131,8 @@ namespace Infragistics.Win.UltraWinTabs
 
 		private Size MeasureTab(string text, Font font, Image image)
 		{
-			Size size = TextRenderer.MeasureText(text ?? string.Empty, font);
+			TextFormatFlags flags = this.provider.UseMnemonics == DefaultableBoolean.False ? TextFormatFlags.NoPrefix : TextFormatFlags.Default;
+			Size size = TextRenderer.MeasureText(text ?? string.Empty, font, Size.Empty, flags);
 			if (this.provider.TextOrientation == TextOrientation.Vertical)
 				size = new Size(size.Height, size.Width);
 			if (image != null)

@@ -176,6 +176,15 @@ namespace UltraWinTabControl.Tests
 				control.UseMnemonics = DefaultableBoolean.False;
 				Assert.False((bool)Call(control, "ProcessMnemonic", 'c'));
 				Assert.Same(control.Tabs[1], control.SelectedTab);
+				// the '&' is drawn then, so the tab is sized for it
+				Assert.Equal(TextRenderer.MeasureText(control.Tabs[0].Text, control.Font, Size.Empty, TextFormatFlags.NoPrefix).Width + 12, control.TabManager.GetTabRect(control.Tabs[0]).Width);
+
+				control.UseMnemonics = DefaultableBoolean.True;
+				control.Tabs.Add("none", null);
+				Assert.False((bool)Call(control, "ProcessMnemonic", 'z'));
+				control.Enabled = false;
+				Assert.False((bool)Call(control, "ProcessMnemonic", 'c'));
+				Assert.Same(control.Tabs[1], control.SelectedTab);
 			}
 		}
 

@@ -97,8 +97,14 @@ namespace UltraWinTabControl.Tests
 		[Fact]
 		public void AppearancesAreMadeOnFirstGetAssignableAndResettable()
 		{
-			using (UltraTabControl control = new UltraTabControl())
+			using (UltraTabControl control = NewControl<UltraTabControl>(1))
 			{
+				int plain = control.TabManager.GetTabRect(control.Tabs[0]).Width;
+				control.SelectedTabAppearance.FontBold = DefaultableBoolean.True;
+				Assert.True(control.TabManager.GetTabRect(control.Tabs[0]).Width > plain);
+				control.ResetSelectedTabAppearance();
+				Assert.Equal(plain, control.TabManager.GetTabRect(control.Tabs[0]).Width);
+
 				Assert.False(control.HasTabListButtonAppearance);
 				control.TabListButtonAppearance.BackColor = Color.Red;
 				Assert.True(control.HasTabListButtonAppearance);
