@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			null,
 			false,
 			true,
-			(SupportedComponentProperties)60,
+			SupportedComponentProperties.ResolutionOrder | SupportedComponentProperties.ViewStyle | SupportedComponentProperties.ButtonStyle | SupportedComponentProperties.BorderStyle,
 			Role.TabControl,
 			new string[] { "DragDropIndicatorManager" },
 
@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			null,
 			false,
 			true,
-			(SupportedComponentProperties)60,
+			SupportedComponentProperties.ResolutionOrder | SupportedComponentProperties.ViewStyle | SupportedComponentProperties.ButtonStyle | SupportedComponentProperties.BorderStyle,
 			Role.TabStripControl,
 			new string[] { "DragDropIndicatorManager" }		
 		};
@@ -548,113 +548,113 @@ namespace Infragistics.Win.UltraWinTabControl
 			"UltraTabControlBase",
 			"ControlArea",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.TabControl,
 			"UltraTabControl",
 			Role.TabControlBase,
 			ComponentType.TabControl,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.TabStripControl,
 			"UltraTabStripControl",
 			Role.TabControlBase,
 			ComponentType.TabStripControl,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ClientAreaVertical,
 			"TabControlClientAreaVertical",
             "TabClientAreaVertical",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ClientAreaHorizontal,
 			"TabControlClientAreaHorizontal",
             "TabClientAreaHorizontal",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ItemAreaHorizontalTop,
 			"TabControlTabItemAreaHorizontalTop",
             "TabItemAreaHorizontalTop",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ItemAreaHorizontalBottom,
 			"TabControlTabItemAreaHorizontalBottom",
             "TabItemAreaHorizontalBottom",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ItemAreaVerticalLeft,
 			"TabControlTabItemAreaVerticalLeft",
             "TabItemAreaVerticalLeft",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.ItemAreaVerticalRight,
 			"TabControlTabItemAreaVerticalRight",
             "TabItemAreaVerticalRight",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1,
+			SupportedRoleProperties.None,
+			RoleState.Normal,
 
 			Role.CloseButton,
 			"TabControlTabCloseButton",
             "TabCloseButton",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)13,
+			SupportedRoleProperties.None,
+			RoleState.Normal | RoleState.HotTracked | RoleState.Pressed,
 
 			Role.TabListButton,
 			"TabControlTabListButton",
             "TabListButton",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)13,
+			SupportedRoleProperties.None,
+			RoleState.Normal | RoleState.HotTracked | RoleState.Pressed,
 
 			Role.TabItemHorizontalTop,
 			"TabControlTabItemHorizontalTop",
             "TabItemHorizontalTop",
 			ComponentType.All,
-			(SupportedRoleProperties)2,
-			(RoleState)23,
+			SupportedRoleProperties.ButtonStyle,
+			RoleState.Normal | RoleState.Selected | RoleState.HotTracked | RoleState.Active,
 
 			Role.TabItemHorizontalBottom,
 			"TabControlTabItemHorizontalBottom",
             "TabItemHorizontalBottom",
 			ComponentType.All,
-			(SupportedRoleProperties)2,
-			(RoleState)23,
+			SupportedRoleProperties.ButtonStyle,
+			RoleState.Normal | RoleState.Selected | RoleState.HotTracked | RoleState.Active,
 
 			Role.TabItemVerticalLeft,
 			"TabControlTabItemVerticalLeft",
             "TabItemVerticalLeft",
 			ComponentType.All,
-			(SupportedRoleProperties)2,
-			(RoleState)23,
+			SupportedRoleProperties.ButtonStyle,
+			RoleState.Normal | RoleState.Selected | RoleState.HotTracked | RoleState.Active,
 
 			Role.TabItemVerticalRight,
 			"TabControlTabItemVerticalRight",
             "TabItemVerticalRight",
 			ComponentType.All,
-			(SupportedRoleProperties)2,
-			(RoleState)23,
+			SupportedRoleProperties.ButtonStyle,
+			RoleState.Normal | RoleState.Selected | RoleState.HotTracked | RoleState.Active,
 
 			Role.TabPageNumber,
 			"TabControlTabPageNumber",
 			"Base",
 			ComponentType.All,
-			(SupportedRoleProperties)0,
-			(RoleState)1
+			SupportedRoleProperties.None,
+			RoleState.Normal
 		};
 
 		internal static UIRoleDefinition[] GetRoleDefinitions( ComponentType matchComponent )
@@ -813,7 +813,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 		internal static bool HasFontData(  UltraControlBase ultraCtrl, AppearanceBase controlAppearance, Role eRole, AppStyling.RoleState state )
 		{
-			const AppearancePropFlags fontFlags = (AppearancePropFlags)65011720L;
+			const AppearancePropFlags fontFlags = AppearancePropFlags.FontData;
 
 			AppearanceData appData = new AppearanceData();
 			AppearancePropFlags flags = fontFlags;
