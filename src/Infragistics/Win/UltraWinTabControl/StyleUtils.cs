@@ -303,7 +303,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		internal static UIElementButtonStyle GetResolvedButtonStyle( ComponentRole componentRole, UIRole role, UIElementButtonStyle controlVal, UIElementButtonStyle resolveVal )
 		{
 			return (UIElementButtonStyle)StyleUtilities.CalculateResolvedValue( null != componentRole ? componentRole.ResolutionOrder : AppStyling.ResolutionOrder.StyleOnly,
-				StyleUtils.GetRoleButtonStyle( componentRole, role ), (object)controlVal, (object)UIElementButtonStyle.Default, (object)resolveVal );
+				StyleUtils.GetRoleButtonStyle( componentRole, role ), controlVal, UIElementButtonStyle.Default, resolveVal );
 		}
 	 
 		#endregion GetResolvedButtonStyle
@@ -325,7 +325,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		internal static UIElementBorderStyle GetResolvedBorderStyle( ComponentRole componentRole, UIRole role, UIElementBorderStyle controlVal, UIElementBorderStyle resolveVal )
 		{
 			return (UIElementBorderStyle)StyleUtilities.CalculateResolvedValue( null != componentRole ? componentRole.ResolutionOrder : AppStyling.ResolutionOrder.StyleOnly,
-				StyleUtils.GetRoleBorderStyle( componentRole, role ), (object)controlVal, (object)UIElementBorderStyle.Default, (object)resolveVal );
+				StyleUtils.GetRoleBorderStyle( componentRole, role ), controlVal, UIElementBorderStyle.Default, resolveVal );
 		}
 
 		#endregion GetResolvedBorderStyle
@@ -917,10 +917,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			int nType = (int)componentType;
 			for ( int i = 0; i < 32; ++i )
 			{
-				int x = nType;
-				x >>= i;
-				x &= 1;
-				if ( 1 == x )
+				if ( 1 == ( ( nType >> i ) & 1 ) )
 					return i;
 			}
 

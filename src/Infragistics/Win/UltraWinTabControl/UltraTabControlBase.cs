@@ -1330,11 +1330,11 @@ namespace Infragistics.Win.UltraWinTabControl
 				if (!StyleUtils.GetCachedPropertyVal(this, StyleUtils.CachedProperty.ViewStyle, out val))
 				{
 					AppStyling.ComponentRole role = StyleUtils.GetComponentRole(this);
-					ViewStyle tmp = (ViewStyle)StyleUtils.GetCustomPropertyValue(this, StyleUtils.CachedProperty.ViewStyle, ViewStyle.Default);
-					if (ViewStyle.Default == tmp && null != role)
-						tmp = StyleUtils.ViewStyleToViewStyle(role.ViewStyle);
+					ViewStyle styleValue = (ViewStyle)StyleUtils.GetCustomPropertyValue(this, StyleUtils.CachedProperty.ViewStyle, ViewStyle.Default);
+					if (ViewStyle.Default == styleValue && null != role)
+						styleValue = StyleUtils.ViewStyleToViewStyle(role.ViewStyle);
 
-					val = StyleUtils.CachePropertyValue(this, StyleUtils.CachedProperty.ViewStyle, tmp, this.ViewStyle, ViewStyle.Default, ViewStyle.Standard);
+					val = StyleUtils.CachePropertyValue(this, StyleUtils.CachedProperty.ViewStyle, styleValue, this.ViewStyle, ViewStyle.Default, ViewStyle.Standard);
 				}
 
 				return (ViewStyle)val;
